@@ -18,6 +18,7 @@ public class mainMenuScript : MonoBehaviour {
 	}
 	
 	public virtual void Start() {
+		if (PlayerPrefs.GetInt("socialSignIn") == 0) Social.localUser.Authenticate(OnAutoFirstTime);
 	}
 	
 	public virtual void OnGUI() {

@@ -1,0 +1,3 @@
+public class GameVars {
+	public static bool isLoggedIn;
+}
