@@ -32,7 +32,9 @@ for (string line; (line = Console.ReadLine()) != null;) {
 		Player.click = new Vector3(float.Parse(p[0]), float.Parse(p[1]), 0);
 		Player.Frame();
 	}
-	for (var end = Player.time + (p.Length == 1 ? float.Parse(line) : 0); Player.time < end;) {
-		Player.Frame();
+	else {
+		for (var end = Player.time + float.Parse(line); Player.time < end;) {
+			Player.Frame();
+		}
 	}
 }
