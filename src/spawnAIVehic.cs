@@ -37,7 +37,7 @@ public class spawnAIVehic : MonoBehaviour
         // Fires in the same frame the count reaches 20, and targets the component on "AI System",
         // not necessarily this one.
         if (spawnedVehicles > 19)
-            UnityEngine.Object.Destroy((spawnAIVehic)GameObject.Find("AI System").GetComponent(typeof(spawnAIVehic)));
+            UnityEngine.Object.Destroy(GameObject.Find("AI System").GetComponent(typeof(spawnAIVehic)));
     }
 
     public virtual IEnumerator Wait(float time)
